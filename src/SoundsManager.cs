@@ -21,6 +21,7 @@ public class SoundsManager : MonoBehaviour {
     {
         // No duplicate check: a second SoundsManager replaces this static reference.
         instance = this;
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnSceneLoaded;
     }
 
     /// <summary>

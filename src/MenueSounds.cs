@@ -1,0 +1,10 @@
+public enum MenueSounds
+{
+    WooshSound,
+    Unlock,
+    ButtonClick,
+    Equip,
+    digitalCounter,
+    EnemyKill,
+    deadSound
+}
