@@ -49,7 +49,7 @@ sounds.PlaySound(MenueSounds.ButtonClick);
 sounds.PlaySound(MenueSounds.Unlock);
 sounds.PlaySound(MenueSounds.digitalCounter);
 sounds.StopSound(MenueSounds.digitalCounter);
-Debug.Log("Playing: " + string.Join(", ", Build.Sources().Where(field => ((AudioSource)field.GetValue(sounds)).isPlaying).Select(field => field.Name)));
+Debug.Log("Playing: " + string.Join(", ", Build.Playing(sounds)));
 
 foreach (var scene in new[] { "MiniGolf", "Menu" })
 {
@@ -90,6 +90,10 @@ public static class Build
     /// <summary>The SoundsManager's AudioSource fields, one source each.</summary>
     public static System.Reflection.FieldInfo[] Sources() =>
         typeof(SoundsManager).GetFields().Where(field => field.FieldType == typeof(AudioSource)).ToArray();
+
+    /// <summary>The names of the SoundsManager's sources that play.</summary>
+    public static string[] Playing(SoundsManager sounds) =>
+        Sources().Where(field => ((AudioSource)field.GetValue(sounds)).isPlaying).Select(field => field.Name).ToArray();
 
     /// <summary>The object's own AudioSource is the menu music.</summary>
     public static SoundsManager SoundsManager()

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -99,9 +98,6 @@ public class RewindTests
 
 public class SoundsTests
 {
-    static string[] Playing(SoundsManager sounds) =>
-        Build.Sources().Where(field => ((AudioSource)field.GetValue(sounds)).isPlaying).Select(field => field.Name).ToArray();
-
     [Theory]
     [InlineData(MenueSounds.WooshSound, "wooshSound")]
     [InlineData(MenueSounds.Unlock, "star")]
@@ -114,7 +110,7 @@ public class SoundsTests
     {
         var sounds = Build.SoundsManager();
         sounds.PlaySound(sound);
-        Assert.Equal(new[] { source }, Playing(sounds));
+        Assert.Equal(new[] { source }, Build.Playing(sounds));
     }
 
     [Fact]
@@ -124,9 +120,9 @@ public class SoundsTests
         sounds.PlaySound(MenueSounds.ButtonClick);
         sounds.PlaySound(MenueSounds.digitalCounter);
         sounds.StopSound(MenueSounds.ButtonClick);
-        Assert.Equal(new[] { "buttonClick", "digitalCounter" }, Playing(sounds));
+        Assert.Equal(new[] { "buttonClick", "digitalCounter" }, Build.Playing(sounds));
         sounds.StopSound(MenueSounds.digitalCounter);
-        Assert.Equal(new[] { "buttonClick" }, Playing(sounds));
+        Assert.Equal(new[] { "buttonClick" }, Build.Playing(sounds));
     }
 
     [Fact]
