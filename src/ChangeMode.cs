@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Cycles through four looks: night without rain, day with rain, night with rain, then day again.
-/// Field i is the next step to apply, from 0 to 3, and it wraps to 0.
+/// Field step is the next one to apply, from 0 to 3, and it wraps to 0.
 /// </summary>
 public class ChangeMode : MonoBehaviour
 {
@@ -14,7 +14,7 @@ public class ChangeMode : MonoBehaviour
     public Material Night_Sky;
     public static ChangeMode instance;
 
-    private int i;
+    private int step;
     // Start is called before the first frame update
     void Start()
     {
@@ -28,15 +28,15 @@ public class ChangeMode : MonoBehaviour
         RenderSettings.ambientLight = new Color(1, 0.93f, 0.75f);
     }
     /// <summary>
-    /// Shares i with Mode(), so trigger passes and button presses advance one common cycle.
+    /// Shares step with Mode(), so trigger passes and button presses advance one common cycle.
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {
         if (other.CompareTag("ChangeMode"))
         {
-            print("Environment : " + i);
-            print("Environment : " + i);
-            if (i == 0)
+            print("Environment : " + step);
+            print("Environment : " + step);
+            if (step == 0)
             {
 
                 direction_Light.GetComponent<Light>().color = LightNightColor;
@@ -45,10 +45,10 @@ public class ChangeMode : MonoBehaviour
                 RenderSettings.skybox = Night_Sky;
                 // Night ambient is warm orange with no blue. Day uses (1, 0.93, 0.75).
                 RenderSettings.ambientLight = new Color(0.9632353f, 0.6576572f, 0.0000000f);
-                i++;
+                step++;
             }
 
-            else if (i == 1)
+            else if (step == 1)
             {
                 Rain.SetActive(true);
                 direction_Light.GetComponent<Light>().intensity = 1;
@@ -56,9 +56,9 @@ public class ChangeMode : MonoBehaviour
                 RenderSettings.skybox = Day_Sky_Snow;
                 RenderSettings.ambientLight = new Color(1f, 0.93f, 0.75f);
 
-                i++;
+                step++;
             }
-            else if (i == 2)
+            else if (step == 2)
             {
                 Rain.SetActive(true);
 
@@ -66,9 +66,9 @@ public class ChangeMode : MonoBehaviour
                 direction_Light.GetComponent<Light>().intensity = 2;
                 RenderSettings.skybox = Night_Sky;
                 RenderSettings.ambientLight = new Color(0.9632353f, 0.6576572f, 0.0000000f);
-                i++;
+                step++;
             }
-            else if (i == 3)
+            else if (step == 3)
             {
 
                 // Rain stays active from step 2, so this day is rainy until step 0 switches rain
@@ -78,7 +78,7 @@ public class ChangeMode : MonoBehaviour
                 direction_Light.GetComponent<Light>().color = LightDayColor;
                 RenderSettings.skybox = Day_Sky_Snow;
                 RenderSettings.ambientLight = new Color(1f, 0.93f, 0.75f);
-                i = 0;
+                step = 0;
             }
 
 
@@ -90,8 +90,8 @@ public class ChangeMode : MonoBehaviour
     /// </summary>
     public void Mode()
     {
-        print("Environment : " + i);
-        if (i == 0)
+        print("Environment : " + step);
+        if (step == 0)
         {
 
             direction_Light.GetComponent<Light>().color = LightNightColor;
@@ -99,10 +99,10 @@ public class ChangeMode : MonoBehaviour
             Rain.SetActive(false);
             RenderSettings.skybox = Night_Sky;
             RenderSettings.ambientLight = new Color(0.9632353f, 0.6576572f, 0.0000000f);
-            i++;
+            step++;
         }
 
-        else if (i == 1)
+        else if (step == 1)
         {
             Rain.SetActive(true);
             direction_Light.GetComponent<Light>().intensity = 1;
@@ -110,9 +110,9 @@ public class ChangeMode : MonoBehaviour
             RenderSettings.skybox = Day_Sky_Snow;
             RenderSettings.ambientLight = new Color(1f, 0.93f, 0.75f);
 
-            i++;
+            step++;
         }
-        else if (i == 2)
+        else if (step == 2)
         {
             Rain.SetActive(true);
 
@@ -120,9 +120,9 @@ public class ChangeMode : MonoBehaviour
             direction_Light.GetComponent<Light>().intensity = 2;
             RenderSettings.skybox = Night_Sky;
             RenderSettings.ambientLight = new Color(0.9632353f, 0.6576572f, 0.0000000f);
-            i++;
+            step++;
         }
-        else if (i == 3)
+        else if (step == 3)
         {
 
             direction_Light.GetComponent<Light>().intensity = 1;
@@ -130,7 +130,7 @@ public class ChangeMode : MonoBehaviour
             direction_Light.GetComponent<Light>().color = LightDayColor;
             RenderSettings.skybox = Day_Sky_Snow;
             RenderSettings.ambientLight = new Color(1f, 0.93f, 0.75f);
-            i = 0;
+            step = 0;
         }
 
 
