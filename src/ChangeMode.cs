@@ -44,7 +44,7 @@ public class ChangeMode : MonoBehaviour
                 Rain.SetActive(false);
                 RenderSettings.skybox = Night_Sky;
                 // Night ambient is warm orange with no blue. Day uses (1, 0.93, 0.75).
-                RenderSettings.ambientLight = new Color(0.9632353f, 0.6576572f, 0.0000000f);
+                RenderSettings.ambientLight = new Color(0.9632353f, 0.6576572f, 0f);
                 step++;
             }
 
@@ -65,7 +65,7 @@ public class ChangeMode : MonoBehaviour
                 direction_Light.GetComponent<Light>().color = LightNightColor;
                 direction_Light.GetComponent<Light>().intensity = 2;
                 RenderSettings.skybox = Night_Sky;
-                RenderSettings.ambientLight = new Color(0.9632353f, 0.6576572f, 0.0000000f);
+                RenderSettings.ambientLight = new Color(0.9632353f, 0.6576572f, 0f);
                 step++;
             }
             else if (step == 3)
@@ -98,7 +98,7 @@ public class ChangeMode : MonoBehaviour
             direction_Light.GetComponent<Light>().intensity = 2;
             Rain.SetActive(false);
             RenderSettings.skybox = Night_Sky;
-            RenderSettings.ambientLight = new Color(0.9632353f, 0.6576572f, 0.0000000f);
+            RenderSettings.ambientLight = new Color(0.9632353f, 0.6576572f, 0f);
             step++;
         }
 
@@ -119,7 +119,7 @@ public class ChangeMode : MonoBehaviour
             direction_Light.GetComponent<Light>().color = LightNightColor;
             direction_Light.GetComponent<Light>().intensity = 2;
             RenderSettings.skybox = Night_Sky;
-            RenderSettings.ambientLight = new Color(0.9632353f, 0.6576572f, 0.0000000f);
+            RenderSettings.ambientLight = new Color(0.9632353f, 0.6576572f, 0f);
             step++;
         }
         else if (step == 3)
