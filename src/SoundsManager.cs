@@ -24,6 +24,11 @@ public class SoundsManager : MonoBehaviour {
         UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnSceneLoaded;
     }
 
+    void OnDestroy()
+    {
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded -= OnSceneLoaded;
+    }
+
     /// <summary>
     /// Uses this object's own AudioSource, which it turns off only in the "MiniGolf" scene and
     /// turns back on for every other scene.

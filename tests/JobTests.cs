@@ -128,10 +128,14 @@ public class SoundsTests
     [Fact]
     public void TheMusicIsOffInMiniGolfAndOnInAnyOtherScene()
     {
-        var music = Build.SoundsManager().GetComponent<AudioSource>();
+        var sounds = Build.SoundsManager();
+        var music = sounds.GetComponent<AudioSource>();
         SceneManager.LoadScene("MiniGolf");
         Assert.False(music.enabled);
         SceneManager.LoadScene("Menu");
+        Assert.True(music.enabled);
+        sounds.gameObject.SendMessage("OnDestroy");
+        SceneManager.LoadScene("MiniGolf");
         Assert.True(music.enabled);
     }
 }
